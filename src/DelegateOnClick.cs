@@ -1,0 +1,4 @@
+/// <summary>
+/// 点击回调
+/// </summary>
+public delegate void DelegateOnClick();
