@@ -80,7 +80,7 @@ public class ActionListener : MonoBehaviour, IDropHandler, IPointerEnterHandler,
         Transform money = this.transform.Find("Money");
         money.GetComponent<Text>().text = count.ToString();
         // The popup grows from scale 0 each time, shows for 0.5s, then shrinks back to hidden.
-        money.DOScale(1f, 0.2f).ChangeStartValue(0);
+        money.DOScale(1f, 0.2f).ChangeStartValue(Vector3.zero);
         yield return new WaitForSeconds(0.5f);
         money.DOScale(0f, 0.2f);
     }

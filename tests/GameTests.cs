@@ -72,9 +72,11 @@ public class GameTests
         Assert.Contains("sound: Click", Said());
         Do("wait 0.3");
         Assert.Equal(1, money.localScale.x);
-        Do("wait 0.5", "drop 0 DeleteListener");
+        Do("click Btn_Create", "drop 0 DeleteListener", "wait 0.1");
+        Assert.Equal(0.5f, money.localScale.x, 3);
+        Do("wait 0.7", "drop 0 DeleteListener");
         Assert.Equal(0, money.localScale.x);
-        Assert.Equal("80 N", Data.Money.ToString());
+        Assert.Equal("160 N", Data.Money.ToString());
     }
 
     [Fact]
