@@ -25,8 +25,7 @@ public class ActionListener : MonoBehaviour, IDropHandler, IPointerEnterHandler,
         // Only an idle tile that holds data and is free to press and drag may be dropped; anything
         // else is ignored.
         if (grid == null || !grid.Container.HasData || grid.Container.IsWorking || grid.CannotPress || grid.CannotDrag) return;
-        string name = this.name;
-        switch (name)
+        switch (this.name)
         {
             // Dropping back on the teach zone, the grid or the background just resets the tile to
             // its resting state.
