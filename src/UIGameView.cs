@@ -318,7 +318,7 @@ public class UIGameView : UIBasePanel
         }
 
         //适配ipx
-        if ((float)Screen.width / (float)Screen.height < 0.5625f)
+        if ((float)Screen.width / Screen.height < 0.5625f)
         {
             // A width/height below 0.5625 (9/16) is taller than 16:9, e.g. 1125/2436 = 0.46.
             // Matching width (0) keeps the full width on screen.

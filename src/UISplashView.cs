@@ -25,7 +25,7 @@ public class UISplashView : UIBasePanel
         Btn_Start.onClick.AddListener(OnClickStart);
 
         //适配ipx
-        if ((float)Screen.width / (float)Screen.height < 0.5625f)
+        if ((float)Screen.width / Screen.height < 0.5625f)
         {
             // Taller than 16:9 (width/height below 0.5625) matches width. Otherwise it matches
             // height.
