@@ -10,7 +10,7 @@ public class VungleScript : MonoSingleton<VungleScript> {
     private string androidAppID="YOUR_ANDROID_APP_ID";
     private string windowsAppID = "windows_app_id";
     private string placementID;
-    private int whitchVungle;
+    private int adCallbackType;
 
     void Awake() {
         appID = androidAppID;
@@ -54,16 +54,16 @@ public class VungleScript : MonoSingleton<VungleScript> {
     }
 
 
-    public void PlayRewardedAd(int b) {
+    public void PlayRewardedAd(int callbackType) {
         print("play rewardad");
-        // With no network nothing happens, and whitchVungle keeps its previous value.
+        // With no network nothing happens, and adCallbackType keeps its previous value.
         if (Application.internetReachability == NetworkReachability.NotReachable)
         {
 
         }
         else
         {
-            whitchVungle = b;
+            adCallbackType = callbackType;
             // Plays only if the placement has finished loading. Otherwise the request is dropped
             // after a log.
             if (Vungle.isAdvertAvailable(placementID))
