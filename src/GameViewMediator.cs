@@ -14,7 +14,7 @@ public class GameViewMediator : Mediator
     /// </summary>
     public UIGameView View;
 
-    public GameViewMediator(string mediatorName, object ViewCompontent) : base(mediatorName, ViewCompontent)
+    public GameViewMediator(string mediatorName, object viewComponent) : base(mediatorName, viewComponent)
     {
         View = ((GameObject)ViewComponent).GetComponent<UIGameView>();
         View.CallBackOnClickCreate = OnClickCreate;

@@ -13,7 +13,7 @@ public class SplashViewMediator : Mediator
     /// <summary>
     /// View_UISplashView.Adapter_UISplashViewViewAwake
     /// </summary>
-    public SplashViewMediator(string mediatorName, object ViewCompontent) : base(mediatorName, ViewCompontent)
+    public SplashViewMediator(string mediatorName, object viewComponent) : base(mediatorName, viewComponent)
     {
         // The view component must be a GameObject carrying UISplashView, or this line throws.
         View = ((GameObject)ViewComponent).GetComponent<UISplashView>();
