@@ -6,7 +6,7 @@ using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
 
-// Each test plays a job in the example's scene.
+// Each test plays part of the game in the example's scene.
 public class GameTests
 {
     readonly StringWriter output = new StringWriter();
