@@ -23,7 +23,7 @@ namespace DG.Tweening
             all.Add(this);
         }
 
-        public Tweener ChangeStartValue(object value) { if (value is Vector3 v) start = v.x; return this; }
+        public Tweener ChangeStartValue(Vector3 value) { start = value.x; return this; }
         public Tweener OnComplete(TweenCallback action) { complete = action; return this; }
 
         internal static void Tick(float deltaTime)
